@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
-using System.Linq;
 using CommonLib;
-using Microsoft.Win32;
 using XmlLib;
 using CommonLib.Channels;
 using CommonLib.Control;
