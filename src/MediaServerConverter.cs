@@ -36,7 +36,7 @@ namespace ConvertLib
             // back always yields 1.
             deviceIpScan.m_bIpInstall = autoScan.IpInstall == 0 ? false : true;
             deviceIpScan.m_nDeviceID = autoScan.DeviceID;
-            deviceIpScan.m_nDeviceProtocolType = (DEVICE_PROTOCOL_TYPE)(int)autoScan.DeviceProtocolType;
+            deviceIpScan.m_nDeviceProtocolType = (DEVICE_PROTOCOL_TYPE)autoScan.DeviceProtocolType;
             return deviceIpScan;
         }
 
@@ -52,8 +52,8 @@ namespace ConvertLib
             autoscan.VendorName = deviceIpScan.m_strVendorName;
             autoscan.Devicename = deviceIpScan.m_strDeviceName;
             autoscan.ModelType = deviceIpScan.m_strModelType;
-            autoscan.Port = (uint)deviceIpScan.m_nPort;
-            autoscan.HttpPort = (uint)deviceIpScan.m_nHttpPort;
+            autoscan.Port = deviceIpScan.m_nPort;
+            autoscan.HttpPort = deviceIpScan.m_nHttpPort;
             // IpInstall travels as a uint flag: false maps to 0 and true to 1; the reverse
             // conversion treats any nonzero value as true.
             autoscan.IpInstall = deviceIpScan.m_bIpInstall == false ? (uint)0 : (uint)1;
@@ -91,7 +91,7 @@ namespace ConvertLib
                 // Each object is tested against every branch but matches at most one pair of
                 // DataType and ChannelType; objects matching none are dropped from the result.
                 if (lstObj[i].DataType == DATA_TYPE.BASE_UNIT &&
-                    (int)(lstObj[i] as BaseUnit).ChannelType == (int)CHANNEL_TYPE.DEVICE_CHANNEL_RECORDER)
+                    (lstObj[i] as BaseUnit).ChannelType == CHANNEL_TYPE.DEVICE_CHANNEL_RECORDER)
                 {
                     // Only BASE_UNIT objects whose ChannelType is DEVICE_CHANNEL_RECORDER become
                     // devices; other units are skipped.
@@ -99,13 +99,13 @@ namespace ConvertLib
                 }
 
                 if (lstObj[i].DataType == DATA_TYPE.BASE_CHANNEL &&
-                    (int)(lstObj[i] as BaseUnit).ChannelType == (int)CHANNEL_TYPE.BASE_CHANNEL_CAMERA)
+                    (lstObj[i] as BaseUnit).ChannelType == CHANNEL_TYPE.BASE_CHANNEL_CAMERA)
                 {
                     lstMsCamera.Add(ConvertCameraMS(lstObj[i] as Camera));
                 }
 
                 if (lstObj[i].DataType == DATA_TYPE.BASE_CHANNEL &&
-                    (int)(lstObj[i] as BaseUnit).ChannelType == (int)CHANNEL_TYPE.BASE_CHANNEL_SENSOR)
+                    (lstObj[i] as BaseUnit).ChannelType == CHANNEL_TYPE.BASE_CHANNEL_SENSOR)
                 {
                     // Sensors and relays are only counted: each adds a default MsAlarmIn or
                     // MsAlarmOut, so the array lengths match the number of sensors and relays.
@@ -115,7 +115,7 @@ namespace ConvertLib
                 }
 
                 if (lstObj[i].DataType == DATA_TYPE.BASE_CHANNEL &&
-                    (int)(lstObj[i] as BaseUnit).ChannelType == (int)CHANNEL_TYPE.BASE_CHANNEL_RELAY)
+                    (lstObj[i] as BaseUnit).ChannelType == CHANNEL_TYPE.BASE_CHANNEL_RELAY)
                 {
                     Relay relay = lstObj[i] as Relay;
                     MsAlarmOut msAlarmOut = new MsAlarmOut();
@@ -144,8 +144,8 @@ namespace ConvertLib
         {
             // Only bits 0 and 1 of the unit status carry over, in place; e.g. 0x7 yields 3.
             return
-                (((xnsStatus & (uint)0x00000001) != 0) ? (ulong)1 : 0) |
-                (((xnsStatus & (uint)0x00000002) != 0) ? (ulong)2 : 0) |
+                (((xnsStatus & 0x00000001) != 0) ? (ulong)1 : 0) |
+                (((xnsStatus & 0x00000002) != 0) ? (ulong)2 : 0) |
                 0;
         }
 
@@ -154,10 +154,10 @@ namespace ConvertLib
             // Capability bits hidden in the unit status move to fixed client positions; e.g. 0x24
             // sets bits 23 and 0, giving 0x800001.
             return
-                (((xnsStatus & (uint)0x00000004) != 0) ? (ulong)1 << 23 : 0) |
-                (((xnsStatus & (uint)0x00000010) != 0) ? (ulong)1 << 24 : 0) |
-                (((xnsStatus & (uint)0x00000020) != 0) ? (ulong)1 << 0 : 0) |
-                (((xnsStatus & (uint)0x00000040) != 0) ? (ulong)1 << 1 : 0) |
+                (((xnsStatus & 0x00000004) != 0) ? (ulong)1 << 23 : 0) |
+                (((xnsStatus & 0x00000010) != 0) ? (ulong)1 << 24 : 0) |
+                (((xnsStatus & 0x00000020) != 0) ? (ulong)1 << 0 : 0) |
+                (((xnsStatus & 0x00000040) != 0) ? (ulong)1 << 1 : 0) |
                 0;
         }
 
@@ -422,14 +422,14 @@ namespace ConvertLib
                 {
                     Holiday temp = new Holiday();
 
-                    ScheduleInfo.ScheduleDateInfo scheduleDateInfo = (ScheduleInfo.ScheduleDateInfo)scheduleInfo.m_lstScheduleDay[i];
+                    ScheduleInfo.ScheduleDateInfo scheduleDateInfo = scheduleInfo.m_lstScheduleDay[i];
                     uint type = scheduleDateInfo.m_nType;
 
                     // Type 0 is a single fixed date: it is stored as time_t and also used as
                     // RangeStart.
                     if (type == 0)
                     {
-                        temp.Date = (ulong)CommUtil.ConvertDateTimeToTimeT(((ScheduleInfo.ScheduleDateInfo)(scheduleInfo.m_lstScheduleDay[i])).m_nHolidayDate);
+                        temp.Date = (ulong)CommUtil.ConvertDateTimeToTimeT(scheduleDateInfo.m_nHolidayDate);
                         temp.CycleType = 0;
                         temp.CycleCount = 1;
                         temp.RangeType = 1;
@@ -450,9 +450,9 @@ namespace ConvertLib
 
                         // Type 1 is a recurring rule written as month (2 digits), week (1 digit)
                         // and day of week (1 digit); e.g. month 5, week 2, day 1 gives "0521".
-                        string date = ((ScheduleInfo.ScheduleDateInfo)(scheduleInfo.m_lstScheduleDay[i])).m_nMonth.ToString("D2")
-                        + ((ScheduleInfo.ScheduleDateInfo)(scheduleInfo.m_lstScheduleDay[i])).m_nWeek.ToString("D1")
-                        + ((ScheduleInfo.ScheduleDateInfo)(scheduleInfo.m_lstScheduleDay[i])).m_nDayofWeek.ToString("D1");
+                        string date = scheduleDateInfo.m_nMonth.ToString("D2")
+                        + scheduleDateInfo.m_nWeek.ToString("D1")
+                        + scheduleDateInfo.m_nDayofWeek.ToString("D1");
 
                         temp.Rule = date;
                     }
