@@ -109,17 +109,13 @@ namespace ConvertLib
                 {
                     // Sensors and relays are only counted: each adds a default MsAlarmIn or
                     // MsAlarmOut, so the array lengths match the number of sensors and relays.
-                    Sensor sensor = lstObj[i] as Sensor;
-                    MsAlarmIn msAlarmIn = new MsAlarmIn();
-                    lstMsAlarmIn.Add(msAlarmIn);
+                    lstMsAlarmIn.Add(ConvertAlarmInMS(lstObj[i] as Sensor));
                 }
 
                 if (lstObj[i].DataType == DATA_TYPE.BASE_CHANNEL &&
                     (lstObj[i] as BaseUnit).ChannelType == CHANNEL_TYPE.BASE_CHANNEL_RELAY)
                 {
-                    Relay relay = lstObj[i] as Relay;
-                    MsAlarmOut msAlarmOut = new MsAlarmOut();
-                    lstMsAlarmOut.Add(msAlarmOut);
+                    lstMsAlarmOut.Add(ConvertAlamOutMS(lstObj[i] as Relay));
                 }
             }
 
