@@ -397,7 +397,7 @@ namespace ConvertLib
         //Schedule Holiday 박스하고, List<CommonLib.Channels.BaseConfig> 가 필요하다.
         public static List<Holiday> ConvertHoliday(List<BaseConfig> lstSchedule)
         {
-            List<Holiday> tempHoliday = new List<Holiday>();
+            List<Holiday> lstHoliday = new List<Holiday>();
 
             ScheduleInfo scheduleInfo = null;
             // Every item is cast to ScheduleInfo, so the list must hold only ScheduleInfo entries
@@ -416,7 +416,7 @@ namespace ConvertLib
             {
                 for (int i = 0; i < scheduleInfo.m_lstScheduleDay.Count; i++)
                 {
-                    Holiday temp = new Holiday();
+                    Holiday holiday = new Holiday();
 
                     ScheduleInfo.ScheduleDateInfo scheduleDateInfo = scheduleInfo.m_lstScheduleDay[i];
                     uint type = scheduleDateInfo.m_nType;
@@ -425,24 +425,24 @@ namespace ConvertLib
                     // RangeStart.
                     if (type == 0)
                     {
-                        temp.Date = (ulong)CommUtil.ConvertDateTimeToTimeT(scheduleDateInfo.m_nHolidayDate);
-                        temp.CycleType = 0;
-                        temp.CycleCount = 1;
-                        temp.RangeType = 1;
-                        temp.RangeStart = temp.Date;
-                        temp.RangeCount = 0;
-                        temp.RangeEnd = 0;
-                        temp.Rule = "";
+                        holiday.Date = (ulong)CommUtil.ConvertDateTimeToTimeT(scheduleDateInfo.m_nHolidayDate);
+                        holiday.CycleType = 0;
+                        holiday.CycleCount = 1;
+                        holiday.RangeType = 1;
+                        holiday.RangeStart = holiday.Date;
+                        holiday.RangeCount = 0;
+                        holiday.RangeEnd = 0;
+                        holiday.Rule = "";
                     }
                     else if (type == 1)
                     {
-                        temp.Date = 0;
-                        temp.CycleType = 5;
-                        temp.CycleCount = 1;
-                        temp.RangeType = 1;
-                        temp.RangeStart = 0;
-                        temp.RangeCount = 0;
-                        temp.RangeEnd = 0 ;
+                        holiday.Date = 0;
+                        holiday.CycleType = 5;
+                        holiday.CycleCount = 1;
+                        holiday.RangeType = 1;
+                        holiday.RangeStart = 0;
+                        holiday.RangeCount = 0;
+                        holiday.RangeEnd = 0;
 
                         // Type 1 is a recurring rule written as month (2 digits), week (1 digit)
                         // and day of week (1 digit); e.g. month 5, week 2, day 1 gives "0521".
@@ -450,18 +450,18 @@ namespace ConvertLib
                         + scheduleDateInfo.m_nWeek.ToString("D1")
                         + scheduleDateInfo.m_nDayofWeek.ToString("D1");
 
-                        temp.Rule = date;
+                        holiday.Rule = date;
                     }
 
                     // Entries of any type other than 0 or 1 are still added, with every field left
                     // at its default.
-                    tempHoliday.Add(temp);
+                    lstHoliday.Add(holiday);
                 }
 
               
             }
 
-            return tempHoliday;
+            return lstHoliday;
         }
 
         #endregion
