@@ -446,11 +446,9 @@ namespace ConvertLib
 
                         // Type 1 is a recurring rule written as month (2 digits), week (1 digit)
                         // and day of week (1 digit); e.g. month 5, week 2, day 1 gives "0521".
-                        string date = scheduleDateInfo.m_nMonth.ToString("D2")
+                        holiday.Rule = scheduleDateInfo.m_nMonth.ToString("D2")
                         + scheduleDateInfo.m_nWeek.ToString("D1")
                         + scheduleDateInfo.m_nDayofWeek.ToString("D1");
-
-                        holiday.Rule = date;
                     }
 
                     // Entries of any type other than 0 or 1 are still added, with every field left
